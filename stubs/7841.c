@@ -13,7 +13,6 @@
  */
 #include <pthread.h>
 #include <stdlib.h>
-#include <string.h>
 
 #define NoError                0
 #define Error_Invalid_Handle  -1
