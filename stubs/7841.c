@@ -4,7 +4,8 @@
  * Mono looks for DllImport("7841.dll"). It holds only the calls that Form1 makes.
  *
  * One card, card 0, with two ports wired to each other: a frame sent on one port is queued on the
- * other and signals that port's receive event. CAN_PORTS (default 2) sets how many ports the card
+ * other and signals that port's receive event. A remote frame (rtr set) goes out without its data
+ * bytes, as on the bus, so they arrive as zero. CAN_PORTS (default 2) sets how many ports the card
  * has, so that 1 or 0 leaves port 1 or port 0 missing.
  *
  * The receive event must be a handle that Mono's WaitHandle can wait on, so it is made and set
@@ -13,6 +14,7 @@
  */
 #include <pthread.h>
 #include <stdlib.h>
+#include <string.h>
 
 #define NoError                0
 #define Error_Invalid_Handle  -1
@@ -138,7 +140,10 @@ int CanSendMsg(int handle, CAN_PACKET *packet)
     int peer = handle ^ 1;
     if (ports[peer].open && ports[peer].count < QUEUE_SIZE)
     {
-        ports[peer].queue[(ports[peer].head + ports[peer].count++) % QUEUE_SIZE] = *packet;
+        CAN_PACKET *frame = &ports[peer].queue[(ports[peer].head + ports[peer].count++) % QUEUE_SIZE];
+        *frame = *packet;
+        if (frame->rtr)
+            memset(frame->data, 0, sizeof frame->data);
         if (ports[peer].event)
             set_event(ports[peer].event);
         result = NoError;

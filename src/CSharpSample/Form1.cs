@@ -116,7 +116,7 @@ namespace CSharpSample
             Pci7841.CAN_PACKET Packet = new Pci7841.CAN_PACKET();
 
             Packet.CAN_ID = 0;
-            Packet.rtr = 1;
+            Packet.rtr = 0;
             Packet.len = 8;
             Packet.time = 0;
             Packet.reserved = (byte)0;
@@ -155,7 +155,7 @@ namespace CSharpSample
             Pci7841.CAN_PACKET Packet = new Pci7841.CAN_PACKET();
 
             Packet.CAN_ID = 0;
-            Packet.rtr = 1;
+            Packet.rtr = 0;
             Packet.len = 8;
             Packet.time = 0;
             Packet.reserved = (byte)0;
