@@ -39,6 +39,9 @@ namespace CSharpSample
         // Data received.
         private Pci7841.CAN_PACKET m_RXPacket0 = new Pci7841.CAN_PACKET();
         private Pci7841.CAN_PACKET m_RXPacket1 = new Pci7841.CAN_PACKET();
+        // Held while a worker reads frames into its packet and while the UI thread shows it.
+        private object m_RXLock0 = new object();
+        private object m_RXLock1 = new object();
 
         public Form1()
         {
@@ -231,12 +234,15 @@ namespace CSharpSample
                 // the read and the update.
                 if (Count > 0)
                 {
-                    for (int i = 0; i < Count; i++)
+                    lock (m_RXLock0)
                     {
-                        Pci7841.CanRcvMsg(m_Handle0, out m_RXPacket0);
+                        for (int i = 0; i < Count; i++)
+                        {
+                            Pci7841.CanRcvMsg(m_Handle0, out m_RXPacket0);
+                        }
+                        // Updated only on this thread; the UI thread only reads it.
+                        m_RXCount0 += Count;
                     }
-                    // Updated only on this thread; the UI thread only reads it.
-                    m_RXCount0 += Count;
                     // BeginInvoke does not wait, so the loop goes straight back to waiting and is
                     // never held up by the UI thread.
                     textBoxRXData0.BeginInvoke(new InvokeDelegate(UpdateRX0));
@@ -270,11 +276,14 @@ namespace CSharpSample
                 Count = Pci7841.CanGetRcvCnt(m_Handle1);
                 if (Count > 0)
                 {
-                    for (int i = 0; i < Count; i++)
+                    lock (m_RXLock1)
                     {
-                        Pci7841.CanRcvMsg(m_Handle1, out m_RXPacket1);
+                        for (int i = 0; i < Count; i++)
+                        {
+                            Pci7841.CanRcvMsg(m_Handle1, out m_RXPacket1);
+                        }
+                        m_RXCount1 += Count;
                     }
-                    m_RXCount1 += Count;
                     textBoxRXData1.BeginInvoke(new InvokeDelegate(UpdateRX1));
                 }
             } // loop.
@@ -286,28 +295,34 @@ namespace CSharpSample
         /// </summary>
         private void UpdateRX0()
         {
-            textBoxRXCount0.Text = m_RXCount0.ToString();
-            textBoxRXData0.Text = m_RXPacket0.data0.ToString("X");
-            textBoxRXData0.Text += m_RXPacket0.data1.ToString("X");
-            textBoxRXData0.Text += m_RXPacket0.data2.ToString("X");
-            textBoxRXData0.Text += m_RXPacket0.data3.ToString("X");
-            textBoxRXData0.Text += m_RXPacket0.data4.ToString("X");
-            textBoxRXData0.Text += m_RXPacket0.data5.ToString("X");
-            textBoxRXData0.Text += m_RXPacket0.data6.ToString("X");
-            textBoxRXData0.Text += m_RXPacket0.data7.ToString("X");
+            lock (m_RXLock0)
+            {
+                textBoxRXCount0.Text = m_RXCount0.ToString();
+                textBoxRXData0.Text = m_RXPacket0.data0.ToString("X");
+                textBoxRXData0.Text += m_RXPacket0.data1.ToString("X");
+                textBoxRXData0.Text += m_RXPacket0.data2.ToString("X");
+                textBoxRXData0.Text += m_RXPacket0.data3.ToString("X");
+                textBoxRXData0.Text += m_RXPacket0.data4.ToString("X");
+                textBoxRXData0.Text += m_RXPacket0.data5.ToString("X");
+                textBoxRXData0.Text += m_RXPacket0.data6.ToString("X");
+                textBoxRXData0.Text += m_RXPacket0.data7.ToString("X");
+            }
         }
 
         private void UpdateRX1()
         {
-            textBoxRXCount1.Text = m_RXCount1.ToString();
-            textBoxRXData1.Text = m_RXPacket1.data0.ToString("X");
-            textBoxRXData1.Text += m_RXPacket1.data1.ToString("X");
-            textBoxRXData1.Text += m_RXPacket1.data2.ToString("X");
-            textBoxRXData1.Text += m_RXPacket1.data3.ToString("X");
-            textBoxRXData1.Text += m_RXPacket1.data4.ToString("X");
-            textBoxRXData1.Text += m_RXPacket1.data5.ToString("X");
-            textBoxRXData1.Text += m_RXPacket1.data6.ToString("X");
-            textBoxRXData1.Text += m_RXPacket1.data7.ToString("X");
+            lock (m_RXLock1)
+            {
+                textBoxRXCount1.Text = m_RXCount1.ToString();
+                textBoxRXData1.Text = m_RXPacket1.data0.ToString("X");
+                textBoxRXData1.Text += m_RXPacket1.data1.ToString("X");
+                textBoxRXData1.Text += m_RXPacket1.data2.ToString("X");
+                textBoxRXData1.Text += m_RXPacket1.data3.ToString("X");
+                textBoxRXData1.Text += m_RXPacket1.data4.ToString("X");
+                textBoxRXData1.Text += m_RXPacket1.data5.ToString("X");
+                textBoxRXData1.Text += m_RXPacket1.data6.ToString("X");
+                textBoxRXData1.Text += m_RXPacket1.data7.ToString("X");
+            }
         }
     }
 }
