@@ -77,7 +77,7 @@ namespace CSharpSample
             }
 
             // Basic Config.
-            PortStruct.mode = (ushort)0;    // Normal mode.
+            PortStruct.mode = 0;    // Normal mode.
             PortStruct.accCode = 0;
             // An all-ones mask over the low 11 bits, the width of a standard CAN identifier.
             PortStruct.accMask = 0x000007ff;
@@ -122,7 +122,7 @@ namespace CSharpSample
             Packet.rtr = 0;
             Packet.len = 8;
             Packet.time = 0;
-            Packet.reserved = (byte)0;
+            Packet.reserved = 0;
 
             rand.NextBytes(buffer);
             Packet.data0 = buffer[0];
@@ -161,7 +161,7 @@ namespace CSharpSample
             Packet.rtr = 0;
             Packet.len = 8;
             Packet.time = 0;
-            Packet.reserved = (byte)0;
+            Packet.reserved = 0;
 
             rand.NextBytes(buffer);
             Packet.data0 = buffer[0];
