@@ -16,8 +16,8 @@ namespace CSharpSample
         /// Any negative value means the open failed; FormClosing closes the driver only when the
         /// handle is zero or above.
         /// </summary>
-        private int m_Handle0 = -1;    // Returned by CanOpenDriver(). -1: invalid.
-        private int m_Handle1 = -1;    // Returned by CanOpenDriver(). -1: invalid.
+        private int m_Handle0 = Pci7841.Error_Invalid_Handle;    // Returned by CanOpenDriver().
+        private int m_Handle1 = Pci7841.Error_Invalid_Handle;    // Returned by CanOpenDriver().
         private int m_TXCount0 = 0;
         private int m_TXCount1 = 0;
         private int m_RXCount0 = 0;
